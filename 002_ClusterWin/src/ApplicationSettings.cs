@@ -10,11 +10,11 @@ using System.Drawing;
 using System.Globalization;
 
 using ClusterWin;
-using BRASATEC.Application;
+using SSI.Application;
 
 namespace ClusterWin
 {
-    public class ApplicationSettings : IClusterSettings, BRASATEC.Application.IApplicationSettings, BRASATEC.Application.IOptionalFiles, BRASATEC.Application.IMemoryManagement
+    public class ApplicationSettings : IClusterSettings, SSI.Application.IApplicationSettings, SSI.Application.IOptionalFiles, SSI.Application.IMemoryManagement
     {
         /// <summary>
         /// The product version is stripped from the per-user data path so every version reads and
@@ -134,7 +134,7 @@ namespace ClusterWin
             set { oParameters.UpdateCheckOption = value; }
         }
 
-        public BRASATEC.Application.IFormStateManager FormStateManager
+        public SSI.Application.IFormStateManager FormStateManager
         {
             get { return oParameters.FormStateManager; }
         }

@@ -4,9 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Globalization;
 using ClusterWin.ClusterProject;
-using BRASATEC.Application;
-using BRASATEC.Forms;
-using BRASATEC.Data;
+using SSI.Application;
+using SSI.Forms;
+using SSI.Data;
 
 namespace ClusterWin
 {
@@ -45,13 +45,13 @@ namespace ClusterWin
                 int iDef = 0;
                 int iMax = 0;
                 // The four values are passed by ref and reused for the max-groups call below.
-                IProject.GetMinGroups(ref iMin, ref iCur, ref iDef, ref iMax);
+                IProject.GetMinGroups(ref iCur, ref iDef, ref iMin, ref iMax);
                 // Setting the text raises textBoxMinGroups_TextChanged, which writes the value
                 // back to the project and can mark the page dirty.
                 SetTextBoxExtenderProperties(textBoxMinGroups,
                     iCur, iDef, iMin, iMax);
 
-                IProject.GetMaxGroups(ref iMin, ref iCur, ref iDef, ref iMax);
+                IProject.GetMaxGroups(ref iCur, ref iDef, ref iMin, ref iMax);
                 SetTextBoxExtenderProperties(textBoxMaxGroups,
                     iCur, iDef, iMin, iMax);
 
@@ -213,7 +213,7 @@ namespace ClusterWin
             this.ckStandardize = new System.Windows.Forms.CheckBox();
             this.groupBoxDefaults = new System.Windows.Forms.GroupBox();
             this.btRestoreDefaults = new System.Windows.Forms.Button();
-            this.numericTextBoxExtender = new BRASATEC.Forms.NumericTextBoxExtender(this.components);
+            this.numericTextBoxExtender = new SSI.Forms.NumericTextBoxExtender(this.components);
             this.groupBoxSolutionsSettings.SuspendLayout();
             this.groupBoxData.SuspendLayout();
             this.groupBoxDefaults.SuspendLayout();

@@ -9,7 +9,7 @@ namespace ClusterWin
 	/// <summary>
 	/// Summary description for FormBatchEstimation.
 	/// </summary>
-	public class FormBatchEstimation : System.Windows.Forms.Form, CoClusterEngineLib.IClusterStatus, CoClusterEngineLib.IProgressWindow, BRASATEC.Application.IStatus, BRASATEC.Application.IProgressMeter
+	public class FormBatchEstimation : System.Windows.Forms.Form, CoClusterEngineLib.IClusterStatus, CoClusterEngineLib.IProgressWindow, SSI.Application.IStatus, SSI.Application.IProgressMeter
 	{
 		private System.Windows.Forms.Button btClose;
 		private System.Windows.Forms.Button btAdd;

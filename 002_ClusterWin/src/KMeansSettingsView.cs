@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using ClusterWin.ClusterProject;
-using BRASATEC.Data;
+using SSI.Data;
 
 namespace ClusterWin
 {
@@ -24,7 +24,7 @@ namespace ClusterWin
         /// A handler for when the view has become dirty because of a change
         /// made in the project.
         /// </summary>
-        public event BRASATEC.Application.DirtyEventHandler DirtyChanged;
+        public event SSI.Application.DirtyEventHandler DirtyChanged;
 
         /// <summary>
         /// Is the most basic and typical constructor for KMeansSettingsView.
@@ -361,7 +361,7 @@ namespace ClusterWin
         /// </summary>
         /// <param name="sender">The sender of the event.</param>
         /// <param name="e">The event arguments.</param>
-        private void SubForm_DirtyChanged(object sender, BRASATEC.Application.DirtyEventArgs e)
+        private void SubForm_DirtyChanged(object sender, SSI.Application.DirtyEventArgs e)
         {
             // A clean report from a sub-form cannot clear dirtiness that has already been
             // recorded.
@@ -403,7 +403,7 @@ namespace ClusterWin
         private void FireDirtyChanged()
         {
             if (this.DirtyChanged != null)
-                this.DirtyChanged(this, bIsDirty ? BRASATEC.Application.DirtyEventArgs.Dirty : BRASATEC.Application.DirtyEventArgs.NotDirty);
+                this.DirtyChanged(this, bIsDirty ? SSI.Application.DirtyEventArgs.Dirty : SSI.Application.DirtyEventArgs.NotDirty);
         }
 
         /// <summary>
@@ -492,8 +492,8 @@ namespace ClusterWin
             this.ckStandardize = new System.Windows.Forms.CheckBox();
             this.groupBoxDefaults = new System.Windows.Forms.GroupBox();
             this.btRestoreDefaults = new System.Windows.Forms.Button();
-            this.numericTextBoxExtender = new BRASATEC.Forms.NumericTextBoxExtender(this.components);
-            this.fileNameTextBoxExtender = new BRASATEC.Forms.FileNameTextBoxExtender(this.components);
+            this.numericTextBoxExtender = new SSI.Forms.NumericTextBoxExtender(this.components);
+            this.fileNameTextBoxExtender = new SSI.Forms.FileNameTextBoxExtender(this.components);
             this.groupBoxUserStartFile.SuspendLayout();
             this.groupBoxSolutionsSettings.SuspendLayout();
             this.groupBoxStartingPoint.SuspendLayout();
@@ -991,8 +991,8 @@ namespace ClusterWin
 
         private System.Windows.Forms.GroupBox groupBoxUserStartFile;
         private System.Windows.Forms.TextBox textBoxUserStartFile;
-        private BRASATEC.Forms.NumericTextBoxExtender numericTextBoxExtender;
-        private BRASATEC.Forms.FileNameTextBoxExtender fileNameTextBoxExtender;
+        private SSI.Forms.NumericTextBoxExtender numericTextBoxExtender;
+        private SSI.Forms.FileNameTextBoxExtender fileNameTextBoxExtender;
         private TextBox textBoxMinUserCaseGroups;
         private Button btBrowseUserStart;
         private TextBox textBoxMaxUserCaseGroups;
