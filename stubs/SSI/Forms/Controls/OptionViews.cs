@@ -76,6 +76,16 @@ namespace SSI.Forms.Controls
     /// </summary>
     public class CSVCulturePicker : UserControl
     {
+        private class Item
+        {
+            public CultureInfo Culture;
+
+            public override string ToString()
+            {
+                return string.Format("{0} (separator '{1}')", Culture.DisplayName, Culture.TextInfo.ListSeparator);
+            }
+        }
+
         private readonly ComboBox cbCulture = new ComboBox();
 
         public CSVCulturePicker()
@@ -83,12 +93,7 @@ namespace SSI.Forms.Controls
             cbCulture.DropDownStyle = ComboBoxStyle.DropDownList;
             cbCulture.Dock = DockStyle.Fill;
             cbCulture.Items.AddRange(CultureInfo.GetCultures(CultureTypes.SpecificCultures)
-                .OrderBy(c => c.DisplayName).Cast<object>().ToArray());
-            cbCulture.Format += (s, e) =>
-            {
-                CultureInfo c = (CultureInfo)e.ListItem;
-                e.Value = string.Format("{0} (separator '{1}')", c.DisplayName, c.TextInfo.ListSeparator);
-            };
+                .OrderBy(c => c.DisplayName).Select(c => new Item { Culture = c }).ToArray());
             Controls.Add(cbCulture);
         }
 
@@ -97,13 +102,17 @@ namespace SSI.Forms.Controls
         /// </summary>
         public CultureInfo CurrentCulture
         {
-            get { return cbCulture.SelectedItem as CultureInfo; }
+            get
+            {
+                Item item = cbCulture.SelectedItem as Item;
+                return item == null ? null : item.Culture;
+            }
             set
             {
-                if (value != null && !cbCulture.Items.Cast<CultureInfo>().Any(c => c.Name == value.Name))
-                    cbCulture.Items.Insert(0, value);
-                cbCulture.SelectedItem = value == null ? null
-                    : cbCulture.Items.Cast<CultureInfo>().First(c => c.Name == value.Name);
+                Item item = value == null ? null : cbCulture.Items.Cast<Item>().FirstOrDefault(i => i.Culture.Name == value.Name);
+                if (value != null && item == null)
+                    cbCulture.Items.Insert(0, item = new Item { Culture = value });
+                cbCulture.SelectedItem = item;
             }
         }
     }
