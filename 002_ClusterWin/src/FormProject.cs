@@ -878,7 +878,7 @@ namespace ClusterWin
         private void richTextBoxNotes_TextChanged(object sender, System.EventArgs e)
         {
             // The dirty flag only rises in these handlers; it is lowered only by Save or Save As.
-            this.bIsDirty = this.bIsDirty || this.project.SetNotes(this.richTextBoxNotes.Rtf);
+            this.bIsDirty = this.project.SetNotes(this.richTextBoxNotes.Rtf) || this.bIsDirty;
             this.bEventOccurred = true;
         }
 
@@ -891,7 +891,7 @@ namespace ClusterWin
 
         private void textBoxDataFile_TextChanged(object sender, System.EventArgs e)
         {
-            this.bIsDirty = this.bIsDirty || this.project.SetDataFile(this.textBoxDataFile.Text);
+            this.bIsDirty = this.project.SetDataFile(this.textBoxDataFile.Text) || this.bIsDirty;
             this.bEventOccurred = true;
 
             // View and summary stay disabled while the extender rejects the path, e.g. a name
@@ -978,7 +978,7 @@ namespace ClusterWin
 
         private void doublePaneSelectView_ItemSelected(int iItem, bool bSelected)
         {
-            this.bIsDirty = this.bIsDirty || this.project.SetIncludeVariable(iItem, bSelected);
+            this.bIsDirty = this.project.SetIncludeVariable(iItem, bSelected) || this.bIsDirty;
             this.bEventOccurred = true;
         }
 
@@ -998,7 +998,7 @@ namespace ClusterWin
             {
                 // The list is rebuilt from the project afterwards, so the view shows whatever
                 // BuildVarsFromDataFile produced.
-                this.bIsDirty = this.bIsDirty || this.project.BuildVarsFromDataFile(this.statusProject, ClusterApplication.AppSettings.CurrentCulture);
+                this.bIsDirty = this.project.BuildVarsFromDataFile(this.statusProject, ClusterApplication.AppSettings.CurrentCulture) || this.bIsDirty;
                 this.bEventOccurred = true;
 
                 int iNumVarFilters = this.project.GetNumVarFilters();
