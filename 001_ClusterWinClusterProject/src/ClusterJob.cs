@@ -37,8 +37,9 @@ namespace ClusterWin.ClusterProject
         /// </summary>
         public static ClusterJob Prepare(string strProjectFile, IClusterProject project, CultureInfo culture, bool bDemonstration)
         {
-            ClusterJob job = new ClusterJob { ProjectFile = strProjectFile, DataFile = project.GetDataFile(), culture = culture };
-            job.Problems.AddRange(project.QueryErrors(null) ?? new ErrorQuery[0]);
+            ClusterJob job = new ClusterJob { ProjectFile = strProjectFile, culture = culture };
+            job.DataFile = Resolve(project, project.GetDataFile());
+            job.Problems.AddRange(project.QueryErrors(culture));
             List<string> lstLabels = new List<string>();
             for (int v = 0; v < project.GetNumVarFilters(); v++)
             {
@@ -47,8 +48,6 @@ namespace ClusterWin.ClusterProject
                     lstLabels.Add(strLabel);
             }
             job.IncludedLabels = lstLabels.ToArray();
-            if (lstLabels.Count == 0)
-                job.Error("No variable is included.");
 
             ClusterMethod enumDefault = ClusterMethod.KMeans;
             job.Method = project.GetClusterMethod(ref enumDefault);
@@ -79,8 +78,6 @@ namespace ClusterWin.ClusterProject
                     job.Error("The data file cannot be read: " + ex.Message);
                 }
             }
-            else if (!File.Exists(job.DataFile))
-                job.Error(string.Format("The data file '{0}' does not exist.", job.DataFile));
 
             List<int> lstNumGroups = new List<int>();
             if (job.Method == ClusterMethod.KMeans)
@@ -129,12 +126,12 @@ namespace ClusterWin.ClusterProject
             if (enumStart == StartingStrategy.USER_SUPPLIED_GROUPS || enumStart == StartingStrategy.USER_SUPPLIED_MEANS)
             {
                 engine.Start = EngineStart.UserSupplied;
-                string strFile = project.GetUserStartFile();
+                string strFile = Resolve(project, project.GetUserStartFile());
                 project.GetMinUserStartGroups(ref iMinUser, ref iDefault, ref iMin, ref iMax);
                 project.GetMaxUserStartGroups(ref iMaxUser, ref iDefault, ref iMin, ref iMax);
                 lstSettings.Add(Setting("User start file", strFile));
                 lstSettings.Add(Setting("User start groups", string.Format("{0} to {1}", iMinUser, iMaxUser)));
-                if (Data == null)
+                if (Data == null || !File.Exists(strFile))
                     return;
                 try
                 {
@@ -170,9 +167,9 @@ namespace ClusterWin.ClusterProject
             lstNumGroups.Add(Engine.MaxGroups);
             if (bCustom)
             {
-                string strFile = project.GetCustomEnsembleFile();
+                string strFile = Resolve(project, project.GetCustomEnsembleFile());
                 lstSettings.Add(Setting("Custom ensemble file", strFile));
-                if (Data == null)
+                if (Data == null || !File.Exists(strFile))
                     return;
                 try
                 {
@@ -208,8 +205,6 @@ namespace ClusterWin.ClusterProject
                 lstNumGroups.Add(run.NumGroups);
                 lstSettings.Add(Setting("Ensemble run " + (r + 1), string.Format("{0}, {1} groups", strRun, run.NumGroups)));
             }
-            if (Engine.EnsembleRuns.Count == 0)
-                Error("The ensemble has no runs.");
         }
 
         /// <summary>
@@ -291,6 +286,15 @@ namespace ClusterWin.ClusterProject
             if (lstGroups.Count > 0)
                 throw new Exception(string.Format("The last solution, with {0} groups, has only {1} rows.", iNumGroups, lstGroups.Count));
             return lstStarts;
+        }
+
+        /// <summary>
+        /// A file named in the project, relative to the project's folder.
+        /// </summary>
+        private static string Resolve(IClusterProject project, string strFile)
+        {
+            strFile = (strFile ?? string.Empty).Trim();
+            return strFile.Length == 0 ? strFile : Path.Combine(project.GetProjectPath(), strFile);
         }
 
         public double[][] DataRows()

@@ -24,6 +24,7 @@ namespace ClusterWin.ClusterProject
             strb.AppendLine("CLUSTER ANALYSIS REPORT");
             strb.AppendLine();
             job.Describe(strb);
+            strb.AppendLine("The group means are of the variables as computed, after the transformations above.");
             double[][] adData = job.DataRows();
             string[] astrLabels = job.Data.Labels;
             double[] adMean = Enumerable.Range(0, astrLabels.Length).Select(v => adData.Average(c => c[v])).ToArray();
@@ -134,12 +135,12 @@ namespace ClusterWin.ClusterProject
         private static void Tabulate(StringBuilder strb, EngineSolution rows, EngineSolution columns)
         {
             strb.AppendLine();
-            strb.AppendLine(string.Format("CROSS-TABLE: {0} groups (rows) by {1} groups (columns), 0 = outliers",
-                rows.NumGroups, columns.NumGroups));
+            bool bRowOut = rows.Groups.Contains(0), bColumnOut = columns.Groups.Contains(0);
+            strb.AppendLine(string.Format("CROSS-TABLE: {0} groups (rows) by {1} groups (columns){2}",
+                rows.NumGroups, columns.NumGroups, bRowOut || bColumnOut ? ", 0 = outliers" : ""));
             int[,] aiTable = new int[rows.NumGroups + 1, columns.NumGroups + 1];
             for (int i = 0; i < rows.Groups.Length; i++)
                 aiTable[rows.Groups[i], columns.Groups[i]]++;
-            bool bRowOut = rows.Groups.Contains(0), bColumnOut = columns.Groups.Contains(0);
             strb.Append("        ");
             for (int c = bColumnOut ? 0 : 1; c <= columns.NumGroups; c++)
                 strb.Append(c.ToString().PadLeft(8));
