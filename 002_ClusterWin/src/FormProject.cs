@@ -505,7 +505,8 @@ namespace ClusterWin
             // 
             // menuItemToolsFixData
             // 
-            this.menuItemToolsFixData.MergeAction = System.Windows.Forms.MergeAction.Replace;
+            this.menuItemToolsFixData.MergeAction = System.Windows.Forms.MergeAction.Insert;
+            this.menuItemToolsFixData.MergeIndex = 0;
             this.menuItemToolsFixData.Name = "menuItemToolsFixData";
             this.menuItemToolsFixData.Size = new System.Drawing.Size(217, 22);
             this.menuItemToolsFixData.Text = "Standardize / Center Data...";
