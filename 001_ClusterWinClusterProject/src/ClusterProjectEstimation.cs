@@ -66,7 +66,7 @@ namespace ClusterWin.ClusterProject
                 }
 
                 status.SetMessage(string.Format("Computing '{0}'...", Path.GetFileName(strProjectFile)));
-                progress.ShowProgress(string.Format("Computing {0}", Path.GetFileName(strProjectFile)));
+                progress.ShowProgress(string.Format("{0} - Computation", Path.GetFileName(strProjectFile)));
                 bShown = true;
                 log.AddMessage(string.Format("Computing {0}: {1} cases, {2} variables.\n", strProjectFile,
                     job.Data.Cases.Count, job.Data.Labels.Length), 0.0);

@@ -190,7 +190,6 @@ namespace ClusterWin
 		public void SetFinalReport(string bstrReport)
 		{
 			textBoxReport.Text = File.ReadAllText(bstrReport).Replace("\r\n", "\n").Replace("\n", Environment.NewLine);
-			this.Text = string.Format("Report - {0}", Path.GetFileName(bstrReport));
 			Application.DoEvents();
 		}
 		#endregion

@@ -98,7 +98,7 @@ namespace ClusterWin
 			this.ckStandardize.Checked = true;
 			this.ckStandardize.Location = new System.Drawing.Point(92, 74);
 			this.ckStandardize.Name = "ckStandardize";
-			this.ckStandardize.Size = new System.Drawing.Size(300, 20);
+			this.ckStandardize.Size = new System.Drawing.Size(400, 20);
 			this.ckStandardize.TabIndex = 4;
 			this.ckStandardize.Text = "Standardize variables (mean 0, standard deviation 1)";
 			// 
@@ -106,7 +106,7 @@ namespace ClusterWin
 			// 
 			this.ckCenter.Location = new System.Drawing.Point(92, 98);
 			this.ckCenter.Name = "ckCenter";
-			this.ckCenter.Size = new System.Drawing.Size(300, 20);
+			this.ckCenter.Size = new System.Drawing.Size(400, 20);
 			this.ckCenter.TabIndex = 5;
 			this.ckCenter.Text = "Center cases (each case less its own mean)";
 			// 

@@ -125,7 +125,7 @@ namespace ClusterWin.Tests
             Assert.Contains("3 groups, replicate 4 of 5, Distance start", Output(project, ".log"));
             Assert.StartsWith("ID,2,2,", Output(project, ".ensemble"));
             FormEstimationProgress progress = Application.OpenForms.OfType<FormEstimationProgress>().Last();
-            Assert.StartsWith("Report - kmeans.txt", progress.Text);
+            Assert.Equal("kmeans.ccea - Computation", progress.Text);
             Assert.Contains("SOLUTION WITH 3 GROUPS", Ui.Field<TextBox>(progress, "textBoxReport").Text);
             progress.Close();
             form.Close();
