@@ -80,6 +80,23 @@ namespace ClusterWin.Tests
             Assert.Equal(new System.Drawing.Size(700, 500), restored.Size);
         }
 
+        [Fact]
+        public void RecentListOpensAProjectOnceAndThenBringsItForward()
+        {
+            string strData = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+            File.WriteAllText(strData, "ID,x\n1,1\n2,2\n");
+            string strProject = ClusterWin.ClusterProject.ClusterProjectFactory.CreateProject(new[] { strData }, false, null,
+                System.Globalization.CultureInfo.InvariantCulture).GetProjectFileName();
+            ClusterApplication.AppSettings.StartupOption = StartupOption.NewProject;
+            ClusterApplication.AppSettings.MostRecentlyUsed = new[] { strProject };
+            ApplicationForm form = ShowMainWindow();
+            ToolStripMenuItem menuRecent = Ui.Field<ToolStripMenuItem>(form, "menuItemFileOpenRecent");
+            menuRecent.DropDownItems[0].PerformClick();
+            menuRecent.DropDownItems[0].PerformClick();
+            Assert.Equal(new[] { strProject }, form.MdiChildren.OfType<FormProject>().Select(f => f.ProjectFileName));
+            form.Close();
+        }
+
         private static void SetPreferences(ApplicationSettingsForm dlg)
         {
             foreach (string strBox in new[] { "ckGROUP", "ckID", "ckLOG", "ckEnsemble", "ckShowSortedDeviations", "ckTabulateAllSolutions" })
