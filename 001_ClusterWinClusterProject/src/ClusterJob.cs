@@ -38,7 +38,7 @@ namespace ClusterWin.ClusterProject
         public static ClusterJob Prepare(string strProjectFile, IClusterProject project, CultureInfo culture, bool bDemonstration)
         {
             ClusterJob job = new ClusterJob { ProjectFile = strProjectFile, culture = culture };
-            job.DataFile = Resolve(project, project.GetDataFile());
+            job.DataFile = ClusterProjectFile.ResolvePath(project, project.GetDataFile());
             job.Problems.AddRange(project.QueryErrors(culture));
             List<string> lstLabels = new List<string>();
             for (int v = 0; v < project.GetNumVarFilters(); v++)
@@ -126,7 +126,7 @@ namespace ClusterWin.ClusterProject
             if (enumStart == StartingStrategy.USER_SUPPLIED_GROUPS || enumStart == StartingStrategy.USER_SUPPLIED_MEANS)
             {
                 engine.Start = EngineStart.UserSupplied;
-                string strFile = Resolve(project, project.GetUserStartFile());
+                string strFile = ClusterProjectFile.ResolvePath(project, project.GetUserStartFile());
                 project.GetMinUserStartGroups(ref iMinUser, ref iDefault, ref iMin, ref iMax);
                 project.GetMaxUserStartGroups(ref iMaxUser, ref iDefault, ref iMin, ref iMax);
                 lstSettings.Add(Setting("User start file", strFile));
@@ -167,7 +167,7 @@ namespace ClusterWin.ClusterProject
             lstNumGroups.Add(Engine.MaxGroups);
             if (bCustom)
             {
-                string strFile = Resolve(project, project.GetCustomEnsembleFile());
+                string strFile = ClusterProjectFile.ResolvePath(project, project.GetCustomEnsembleFile());
                 lstSettings.Add(Setting("Custom ensemble file", strFile));
                 if (Data == null || !File.Exists(strFile))
                     return;
@@ -286,15 +286,6 @@ namespace ClusterWin.ClusterProject
             if (lstGroups.Count > 0)
                 throw new Exception(string.Format("The last solution, with {0} groups, has only {1} rows.", iNumGroups, lstGroups.Count));
             return lstStarts;
-        }
-
-        /// <summary>
-        /// A file named in the project, relative to the project's folder.
-        /// </summary>
-        private static string Resolve(IClusterProject project, string strFile)
-        {
-            strFile = (strFile ?? string.Empty).Trim();
-            return strFile.Length == 0 ? strFile : Path.Combine(project.GetProjectPath(), strFile);
         }
 
         public double[][] DataRows()

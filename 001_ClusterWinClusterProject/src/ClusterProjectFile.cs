@@ -248,7 +248,7 @@ namespace ClusterWin.ClusterProject
         public IEnumerable<ErrorQuery> QueryErrors(object oContext)
         {
             List<ErrorQuery> lstErrors = new List<ErrorQuery>();
-            string strData = ResolvePath(oSettings.DataFile);
+            string strData = ResolvePath(this, oSettings.DataFile);
             if (strData.Length == 0)
                 AddError(lstErrors, "No data file has been chosen.  Choose one on the Data File tab.");
             else if (!File.Exists(strData))
@@ -291,7 +291,7 @@ namespace ClusterWin.ClusterProject
             if (oSettings.StartingStrategy != StartingStrategy.USER_SUPPLIED_GROUPS &&
                 oSettings.StartingStrategy != StartingStrategy.USER_SUPPLIED_MEANS)
                 return;
-            string strStart = ResolvePath(oSettings.UserStartFile);
+            string strStart = ResolvePath(this, oSettings.UserStartFile);
             if (strStart.Length == 0)
                 AddError(lstErrors, "A user-defined start is chosen, but no user start file is given.");
             else if (!File.Exists(strStart))
@@ -315,7 +315,7 @@ namespace ClusterWin.ClusterProject
                     AddError(lstErrors, "The ensemble has no runs.  Add runs, or use a custom ensemble file.");
                 return;
             }
-            string strFile = ResolvePath(oSettings.CustomEnsembleFile);
+            string strFile = ResolvePath(this, oSettings.CustomEnsembleFile);
             if (strFile.Length == 0)
                 AddError(lstErrors, "A custom ensemble file is to be used, but none is given.");
             else if (!File.Exists(strFile))
@@ -515,19 +515,20 @@ namespace ClusterWin.ClusterProject
         }
 
         /// <summary>
-        /// The file read against the project's folder when it is relative; empty stays empty.
+        /// A file named in the project, read against the project's folder when it is relative;
+        /// empty stays empty.
         /// </summary>
-        private string ResolvePath(string strFile)
+        internal static string ResolvePath(IClusterProject project, string strFile)
         {
             strFile = (strFile ?? string.Empty).Trim();
             if (strFile.Length == 0 || strFile.IndexOfAny(Path.GetInvalidPathChars()) >= 0)
                 return strFile;
-            return Path.Combine(GetProjectPath(), strFile);
+            return Path.Combine(project.GetProjectPath(), strFile);
         }
 
         private string RequireDataFile()
         {
-            string strFile = ResolvePath(oSettings.DataFile);
+            string strFile = ResolvePath(this, oSettings.DataFile);
             if (strFile.Length == 0)
                 throw new InvalidOperationException("No data file has been chosen.");
             return strFile;
