@@ -152,7 +152,10 @@ namespace ClusterWin
         {
             try
             {
-                Process.Start(strAddress);
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start("xdg-open", strAddress);
+                else
+                    Process.Start(strAddress);
             }
             catch (Exception ex)
             {
