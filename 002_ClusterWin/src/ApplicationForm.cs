@@ -82,7 +82,7 @@ namespace ClusterWin
 
                     if (astrArguments != null && astrArguments.Length > 0)
                     {
-                        strProjectFile = astrArguments[0];
+                        strProjectFile = Path.GetFullPath(astrArguments[0]);
                     }
 
                     if (String.IsNullOrEmpty(strProjectFile) &&
@@ -161,7 +161,7 @@ namespace ClusterWin
             // create.
             while (formOpen.ShowDialog() != DialogResult.Cancel)
             {
-                var strDataFile = formOpen.DataFile;
+                var strDataFile = Path.GetFullPath(formOpen.DataFile);
                 // The project file name is derived from the chosen data file, so the duplicate
                 // check below compares project names, not data file names.
                 var strProjectFile = ClusterProjectInfo.CreateProjectFileName(strDataFile);
@@ -425,7 +425,7 @@ namespace ClusterWin
                 if (formProject == null) continue;
                 if (String.Compare(formProject.ProjectFileName, strProject, true) == 0)
                 {
-                    formProject.BringToFront();
+                    formProject.Activate();
                     return;
                 }
             }

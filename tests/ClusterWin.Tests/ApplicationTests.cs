@@ -89,9 +89,13 @@ namespace ClusterWin.Tests
                 System.Globalization.CultureInfo.InvariantCulture).GetProjectFileName();
             ClusterApplication.AppSettings.StartupOption = StartupOption.NewProject;
             ClusterApplication.AppSettings.MostRecentlyUsed = new[] { strProject };
-            ApplicationForm form = ShowMainWindow();
+            // Started from the project's folder with its name alone.
+            string strCurrent = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetDirectoryName(strProject);
+            ApplicationForm form = ShowMainWindow(Path.GetFileName(strProject));
+            Environment.CurrentDirectory = strCurrent;
             ToolStripMenuItem menuRecent = Ui.Field<ToolStripMenuItem>(form, "menuItemFileOpenRecent");
-            menuRecent.DropDownItems[0].PerformClick();
+            Assert.Single(menuRecent.DropDownItems);
             menuRecent.DropDownItems[0].PerformClick();
             Assert.Equal(new[] { strProject }, form.MdiChildren.OfType<FormProject>().Select(f => f.ProjectFileName));
             form.Close();
