@@ -27,8 +27,8 @@ namespace ClusterWin
 
 		private System.ComponentModel.Container components = null;
 		/// <summary>
-		/// Collects AddMessage text from every project run since the form opened; SetFinalReport
-		/// writes all of it each time.
+		/// Collects AddMessage text from the project being run; SetFinalReport writes it to that
+		/// project's report.
 		/// </summary>
 		private StringBuilder strbLog = new StringBuilder();
 
@@ -212,6 +212,7 @@ namespace ClusterWin
 					// replaced it.
 					listViewBatch.Items[i].SubItems[1].Text = "Running";
 					iCurrentRunningItem = i;
+					strbLog.Length = 0;
 					this.Cursor = Cursors.WaitCursor;
 					if (ClusterProject.ClusterProjectEstimation.EstimateProject(listViewBatch.Items[i].SubItems[0].Text, new ClusterProjectLock(), 
 						ClusterApplication.LicenseInfo, ClusterApplication.AppSettings.ShowSortedDeviations,

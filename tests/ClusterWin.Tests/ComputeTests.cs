@@ -176,18 +176,21 @@ namespace ClusterWin.Tests
         {
             IClusterProject good = CloudProject("good", 5);
             IClusterProject broken = CloudProject("broken", 5);
+            IClusterProject other = CloudProject("other", 5);
             File.Delete(broken.GetDataFile());
             using (FormBatchEstimation batch = new FormBatchEstimation(ClusterApplication.AppSettings))
             {
                 ListView list = Ui.Field<ListView>(batch, "listViewBatch");
-                foreach (IClusterProject project in new[] { good, broken })
+                foreach (IClusterProject project in new[] { good, broken, other })
                     list.Items.Add(new ListViewItem(new[] { project.GetProjectFileName(), "Ready" }));
                 Click(batch, "btExecute_Click");
                 Assert.Equal("Success", list.Items[0].SubItems[1].Text);
                 Assert.Matches(@"^Failed \(Build report: The data file .* cannot be found\.\)$", list.Items[1].SubItems[1].Text);
             }
-            // The batch log is appended to the report.
+            // Each report gets its own project's batch log.
             Assert.Matches(@"Reproducibility[\s\S]*3 groups, replicate 1 of 5", Output(good, ".txt"));
+            Assert.Contains("Computing " + other.GetProjectFileName(), Output(other, ".txt"));
+            Assert.DoesNotContain("Computing " + good.GetProjectFileName(), Output(other, ".txt"));
         }
 
         [Fact]
