@@ -22,6 +22,7 @@ namespace SSI.Forms
         {
             Label lbl = new Label { Text = "Memory to use for data (MB):", Location = new Point(12, 16), AutoSize = true };
             numSize.Location = new Point(200, 12);
+            numSize.Width = 90;
             numSize.Minimum = 1;
             numSize.Maximum = 2047;
             Button btOK = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(140, 50) };
