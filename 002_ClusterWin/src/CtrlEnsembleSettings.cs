@@ -558,7 +558,7 @@ namespace ClusterWin
 			this.btAdd.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.btAdd.Location = new System.Drawing.Point(182, 241);
 			this.btAdd.Name = "btAdd";
-			this.btAdd.Size = new System.Drawing.Size(75, 20);
+			this.btAdd.Size = new System.Drawing.Size(75, 23);
 			this.btAdd.TabIndex = 1;
 			this.btAdd.Text = "Add...";
 			this.btAdd.UseVisualStyleBackColor = true;
@@ -569,7 +569,7 @@ namespace ClusterWin
 			this.btRemove.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.btRemove.Location = new System.Drawing.Point(263, 241);
 			this.btRemove.Name = "btRemove";
-			this.btRemove.Size = new System.Drawing.Size(75, 20);
+			this.btRemove.Size = new System.Drawing.Size(75, 23);
 			this.btRemove.TabIndex = 2;
 			this.btRemove.Text = "Remove";
 			this.btRemove.UseVisualStyleBackColor = true;
@@ -678,9 +678,9 @@ namespace ClusterWin
 			// 
 			// btBrowseCustomEnsemble
 			// 
-			this.btBrowseCustomEnsemble.Location = new System.Drawing.Point(292, 299);
+			this.btBrowseCustomEnsemble.Location = new System.Drawing.Point(284, 299);
 			this.btBrowseCustomEnsemble.Name = "btBrowseCustomEnsemble";
-			this.btBrowseCustomEnsemble.Size = new System.Drawing.Size(52, 20);
+			this.btBrowseCustomEnsemble.Size = new System.Drawing.Size(60, 23);
 			this.btBrowseCustomEnsemble.TabIndex = 5;
 			this.btBrowseCustomEnsemble.Text = "Browse...";
 			this.btBrowseCustomEnsemble.UseVisualStyleBackColor = true;
@@ -700,7 +700,7 @@ namespace ClusterWin
 			this.numericTextBoxExtender.SetMax(this.txtCustomEnsemble, 1.7976931348623157E+308);
 			this.numericTextBoxExtender.SetMin(this.txtCustomEnsemble, -1.7976931348623157E+308);
 			this.txtCustomEnsemble.Name = "txtCustomEnsemble";
-			this.txtCustomEnsemble.Size = new System.Drawing.Size(258, 20);
+			this.txtCustomEnsemble.Size = new System.Drawing.Size(250, 20);
 			this.txtCustomEnsemble.TabIndex = 4;
 			this.txtCustomEnsemble.TextChanged += new System.EventHandler(this.txtCustomEnsemble_TextChanged);
 			// 
@@ -786,8 +786,7 @@ namespace ClusterWin
 			// 
 			// CtrlEnsembleSettings
 			// 
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
 			this.BackColor = System.Drawing.Color.Transparent;
 			this.Controls.Add(this.groupBoxSolutionsSettings);
 			this.Controls.Add(this.groupBoxEnsemble);
