@@ -259,7 +259,6 @@ namespace ClusterWin
 			this.numGroups.Name = "numGroups";
 			this.numGroups.Size = new System.Drawing.Size(88, 20);
 			this.numGroups.TabIndex = 8;
-			this.numGroups.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.numGroups.Value = new decimal(new int[] {
             2,
             0,
