@@ -975,6 +975,7 @@ namespace ClusterWin
             this.Name = "KMeansSettingsView";
             this.Size = new System.Drawing.Size(710, 376);
             this.Load += new System.EventHandler(this.KMeansSettingsView_Load);
+            this.VisibleChanged += new System.EventHandler(this.KMeansSettingsView_Load);
             this.groupBoxUserStartFile.ResumeLayout(false);
             this.groupBoxUserStartFile.PerformLayout();
             this.groupBoxSolutionsSettings.ResumeLayout(false);

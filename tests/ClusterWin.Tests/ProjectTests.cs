@@ -235,6 +235,9 @@ namespace ClusterWin.Tests
             Assert.Equal("3", Find<TextBox>(viewEnsemble, "textBoxMinGroups").Text);
             Find<TextBox>(viewEnsemble, "textBoxMaxGroups").Text = "4";
             Find<CheckBox>(viewEnsemble, "ckStandardize").Checked = false;
+            Find<RadioButton>(form, "rdKMeans").Checked = true;
+            Assert.Equal("4", Find<TextBox>(viewKMeans, "textBoxMaxGroups").Text);
+            Find<RadioButton>(form, "rdEnsemble").Checked = true;
             WhenShown<FormAddEnsembleRun>(f =>
             {
                 Find<RadioButton>(f, "rdHierarchicalComplete").Checked = true;
