@@ -223,7 +223,11 @@ namespace ClusterWin.Tests
             Assert.False(ShowsDirty(form));
 
             Control viewKMeans = Find<Control>(form, "ctrlKMeansSettings");
-            Find<TextBox>(viewKMeans, "textBoxMinGroups").Text = "3";
+            TextBox boxMinGroups = Find<TextBox>(viewKMeans, "textBoxMinGroups");
+            boxMinGroups.Text = "50";
+            Assert.Equal(System.Drawing.Color.Red, boxMinGroups.BackColor);
+            boxMinGroups.Text = "3";
+            Assert.NotEqual(System.Drawing.Color.Red, boxMinGroups.BackColor);
             Find<TextBox>(viewKMeans, "textBoxNumReplications").Text = "20";
             Find<CheckBox>(viewKMeans, "ckIncludeAllCases").Checked = false;
             Find<TextBox>(viewKMeans, "textBoxOutlierDistance").Text = "2.5";

@@ -66,7 +66,8 @@ namespace SSI.Forms
 
         private void Check(TextBox box)
         {
-            box.BackColor = IsValid(box) ? Get(box).BackColor : Get(box).ErrorColor;
+            if (Get(box).Enabled)
+                box.BackColor = IsValid(box) ? Get(box).BackColor : Get(box).ErrorColor;
         }
     }
 }
