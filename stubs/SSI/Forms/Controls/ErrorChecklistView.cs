@@ -25,6 +25,7 @@ namespace SSI.Forms.Controls
                     item.ForeColor = error.Type == ErrorQueryType.Error ? System.Drawing.Color.DarkRed : System.Drawing.Color.DarkGoldenrod;
                     Items.Add(item);
                 }
+                Columns[1].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
                 EndUpdate();
             }
         }
