@@ -518,7 +518,7 @@ namespace ClusterWin.ClusterProject
         /// A file named in the project, read against the project's folder when it is relative;
         /// empty stays empty.
         /// </summary>
-        internal static string ResolvePath(IClusterProject project, string strFile)
+        public static string ResolvePath(IClusterProject project, string strFile)
         {
             strFile = (strFile ?? string.Empty).Trim();
             if (strFile.Length == 0 || strFile.IndexOfAny(Path.GetInvalidPathChars()) >= 0)

@@ -925,13 +925,14 @@ namespace ClusterWin
         {
             // The editor is shown only when LoadFile reports success; load exceptions are shown as
             // a message instead.
-            if (File.Exists(this.textBoxDataFile.Text))
+            string strFile = ClusterProjectFile.ResolvePath(this.project, this.textBoxDataFile.Text);
+            if (File.Exists(strFile))
             {
                 try
                 {
                     CSVEditor edit = new CSVEditor();
                     edit.MdiParent = this.MdiParent;
-                    if (edit.LoadFile(this.textBoxDataFile.Text, ClusterApplication.AppSettings.CurrentCulture,
+                    if (edit.LoadFile(strFile, ClusterApplication.AppSettings.CurrentCulture,
                         this.statusProject))
                     {
                         edit.Show();
@@ -951,7 +952,7 @@ namespace ClusterWin
 
         private void btDataStatistics_Click(object sender, System.EventArgs e)
         {
-            if (File.Exists(this.textBoxDataFile.Text))
+            if (File.Exists(ClusterProjectFile.ResolvePath(this.project, this.textBoxDataFile.Text)))
             {
                 this.Cursor = Cursors.WaitCursor;
                 this.statusProject.SetMessage("Summarizing data file, please wait...");

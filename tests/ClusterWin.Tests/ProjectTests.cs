@@ -172,10 +172,16 @@ namespace ClusterWin.Tests
         public void J7_DataFileTabShowsTheGridAndTheSummary()
         {
             string strData;
-            FormProject form = ShowProject(NewProject(out strData));
+            IClusterProject project = NewProject(out strData);
+            project.SetDataFile(Path.GetFileName(strData));
+            FormProject form = ShowProject(project);
             Find<TabControl>(form, "tabcontrolProject").SelectedIndex = 1;
-            Find<Button>(form, "btViewDataFile").PerformClick();
-            Find<Button>(form, "btDataStatistics").PerformClick();
+            using (Ui.ModalAnswerer answerer = new Ui.ModalAnswerer())
+            {
+                Find<Button>(form, "btViewDataFile").PerformClick();
+                Find<Button>(form, "btDataStatistics").PerformClick();
+                Assert.Empty(answerer.Captions);
+            }
 
             DataGridView grid = (DataGridView)form.MdiParent.MdiChildren.OfType<CSVEditor>().Single().Controls[0];
             Assert.Equal("y", grid.Columns[2].HeaderText);
