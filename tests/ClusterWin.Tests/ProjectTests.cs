@@ -172,10 +172,16 @@ namespace ClusterWin.Tests
         public void J7_DataFileTabShowsTheGridAndTheSummary()
         {
             string strData;
-            FormProject form = ShowProject(NewProject(out strData));
+            IClusterProject project = NewProject(out strData);
+            project.SetDataFile(Path.GetFileName(strData));
+            FormProject form = ShowProject(project);
             Find<TabControl>(form, "tabcontrolProject").SelectedIndex = 1;
-            Find<Button>(form, "btViewDataFile").PerformClick();
-            Find<Button>(form, "btDataStatistics").PerformClick();
+            using (Ui.ModalAnswerer answerer = new Ui.ModalAnswerer())
+            {
+                Find<Button>(form, "btViewDataFile").PerformClick();
+                Find<Button>(form, "btDataStatistics").PerformClick();
+                Assert.Empty(answerer.Captions);
+            }
 
             DataGridView grid = (DataGridView)form.MdiParent.MdiChildren.OfType<CSVEditor>().Single().Controls[0];
             Assert.Equal("y", grid.Columns[2].HeaderText);
@@ -223,7 +229,11 @@ namespace ClusterWin.Tests
             Assert.False(ShowsDirty(form));
 
             Control viewKMeans = Find<Control>(form, "ctrlKMeansSettings");
-            Find<TextBox>(viewKMeans, "textBoxMinGroups").Text = "3";
+            TextBox boxMinGroups = Find<TextBox>(viewKMeans, "textBoxMinGroups");
+            boxMinGroups.Text = "50";
+            Assert.Equal(System.Drawing.Color.Red, boxMinGroups.BackColor);
+            boxMinGroups.Text = "3";
+            Assert.NotEqual(System.Drawing.Color.Red, boxMinGroups.BackColor);
             Find<TextBox>(viewKMeans, "textBoxNumReplications").Text = "20";
             Find<CheckBox>(viewKMeans, "ckIncludeAllCases").Checked = false;
             Find<TextBox>(viewKMeans, "textBoxOutlierDistance").Text = "2.5";
@@ -235,6 +245,9 @@ namespace ClusterWin.Tests
             Assert.Equal("3", Find<TextBox>(viewEnsemble, "textBoxMinGroups").Text);
             Find<TextBox>(viewEnsemble, "textBoxMaxGroups").Text = "4";
             Find<CheckBox>(viewEnsemble, "ckStandardize").Checked = false;
+            Find<RadioButton>(form, "rdKMeans").Checked = true;
+            Assert.Equal("4", Find<TextBox>(viewKMeans, "textBoxMaxGroups").Text);
+            Find<RadioButton>(form, "rdEnsemble").Checked = true;
             WhenShown<FormAddEnsembleRun>(f =>
             {
                 Find<RadioButton>(f, "rdHierarchicalComplete").Checked = true;
