@@ -701,7 +701,7 @@ namespace ClusterWin
             // Shown modally on the data file currently stored in the project, which may differ
             // from unsaved text being typed.
             FormFixData repair = new FormFixData();
-            repair.DataFile = this.project.GetDataFile();
+            repair.DataFile = ClusterProjectFile.ResolvePath(this.project, this.project.GetDataFile());
             repair.ShowDialog(this);
         }
 
