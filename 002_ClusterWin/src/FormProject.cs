@@ -304,7 +304,7 @@ namespace ClusterWin
             this.btBrowseDataFile.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btBrowseDataFile.Location = new System.Drawing.Point(644, 48);
             this.btBrowseDataFile.Name = "btBrowseDataFile";
-            this.btBrowseDataFile.Size = new System.Drawing.Size(80, 20);
+            this.btBrowseDataFile.Size = new System.Drawing.Size(80, 23);
             this.btBrowseDataFile.TabIndex = 2;
             this.btBrowseDataFile.Text = "Browse...";
             this.btBrowseDataFile.Click += new System.EventHandler(this.btBrowseDataFile_Click);

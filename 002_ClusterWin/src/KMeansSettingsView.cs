@@ -558,7 +558,7 @@ namespace ClusterWin
             // 
             this.btBrowseUserStart.Location = new System.Drawing.Point(303, 18);
             this.btBrowseUserStart.Name = "btBrowseUserStart";
-            this.btBrowseUserStart.Size = new System.Drawing.Size(29, 20);
+            this.btBrowseUserStart.Size = new System.Drawing.Size(29, 23);
             this.btBrowseUserStart.TabIndex = 1;
             this.btBrowseUserStart.Text = "...";
             this.btBrowseUserStart.UseVisualStyleBackColor = true;
