@@ -642,7 +642,9 @@ namespace ClusterWin
                 {
                     try
                     {
+                        // The save handler shows its own failure and leaves the project dirty.
                         menuItemFileSave_Click(this, EventArgs.Empty);
+                        e.Cancel = this.bIsDirty;
                     }
                     catch (Exception ex)
                     {
@@ -703,6 +705,7 @@ namespace ClusterWin
             FormFixData repair = new FormFixData();
             repair.DataFile = ClusterProjectFile.ResolvePath(this.project, this.project.GetDataFile());
             repair.ShowDialog(this);
+            repair.Dispose();
         }
 
         private void EstimationSettings_DirtyChanged(object sender, DirtyEventArgs e)
@@ -725,9 +728,11 @@ namespace ClusterWin
         {
             // objData is expected to hold a StringBuilder whose text becomes the report body.
             StringBuilder strb = objData as StringBuilder;
-            BuildReportForm report = new BuildReportForm();
-            report.Initialize(strb.ToString(), (Font)ClusterApplication.AppSettings.GetSetting("DataEditorFont"), buttons, icon);
-            return report.ShowDialog(this);
+            using (BuildReportForm report = new BuildReportForm())
+            {
+                report.Initialize(strb.ToString(), (Font)ClusterApplication.AppSettings.GetSetting("DataEditorFont"), buttons, icon);
+                return report.ShowDialog(this);
+            }
         }
 
         public int Request(string strText, string strCaption, params string[] astrChoiceOptions)
@@ -737,6 +742,7 @@ namespace ClusterWin
             choices.Description = strText;
             choices.Options = astrChoiceOptions;
             choices.ShowDialog(this);
+            choices.Dispose();
             // The choice is read after the modal dialog has closed.
             return choices.Choice;
         }
@@ -838,7 +844,11 @@ namespace ClusterWin
                 {
                     try
                     {
+                        // A failed save has been shown and leaves the project dirty; the file on
+                        // disk is then stale, so nothing is computed.
                         menuItemFileSave_Click(this, EventArgs.Empty);
+                        if (this.bIsDirty)
+                            return;
                     }
                     catch (Exception ex)
                     {
@@ -865,15 +875,20 @@ namespace ClusterWin
             formProgress.MdiParent = this.MdiParent;
             formProgress.DataFont = ClusterApplication.AppSettings.DataEditorFont;
 
-            ClusterProjectEstimation.EstimateProject(this.project.GetProjectFileName(), new ClusterProjectLock(), ClusterApplication.LicenseInfo,
-                ClusterApplication.AppSettings.ShowSortedDeviations,
-                ClusterApplication.AppSettings.TabulateAllSolutions,
-                formProgress, this.statusProject,
-                this, ClusterApplication.AppSettings);
-
-            bEstimating = false;
-            tabcontrolProject.Enabled = true;
-            this.Cursor = Cursors.Default;
+            try
+            {
+                ClusterProjectEstimation.EstimateProject(this.project.GetProjectFileName(), new ClusterProjectLock(), ClusterApplication.LicenseInfo,
+                    ClusterApplication.AppSettings.ShowSortedDeviations,
+                    ClusterApplication.AppSettings.TabulateAllSolutions,
+                    formProgress, this.statusProject,
+                    this, ClusterApplication.AppSettings);
+            }
+            finally
+            {
+                bEstimating = false;
+                tabcontrolProject.Enabled = true;
+                this.Cursor = Cursors.Default;
+            }
         }
 
         private void richTextBoxNotes_TextChanged(object sender, System.EventArgs e)
@@ -962,8 +977,15 @@ namespace ClusterWin
                 // The tabs are disabled while the summary is built synchronously, and enabled
                 // again before the report is shown.
                 this.tabcontrolProject.Enabled = false;
-                frmReport.Text = this.project.GetDataSummary(this.statusProject, ClusterApplication.AppSettings.CurrentCulture);
-                this.tabcontrolProject.Enabled = true;
+                try
+                {
+                    frmReport.Text = this.project.GetDataSummary(this.statusProject, ClusterApplication.AppSettings.CurrentCulture);
+                }
+                finally
+                {
+                    this.tabcontrolProject.Enabled = true;
+                    this.Cursor = Cursors.Default;
+                }
                 frmReport.ReportFont = ClusterApplication.AppSettings.DataEditorFont;
                 frmReport.MdiParent = this.MdiParent;
                 frmReport.Show();

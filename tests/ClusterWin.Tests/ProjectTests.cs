@@ -294,6 +294,20 @@ namespace ClusterWin.Tests
             Find<RichTextBox>(form, "richTextBoxNotes").Text = "First trial";
             Assert.True(ShowsDirty(form));
 
+            // A save that fails stops the computation and keeps the window open.
+            File.Delete(project.GetProjectFileName());
+            Directory.CreateDirectory(project.GetProjectFileName());
+            using (Ui.ModalAnswerer answerer = new Ui.ModalAnswerer(DialogResult.Yes))
+            {
+                Call(form, "btEstimate_Click");
+                MenuItem(form, "menuItemFileClose").PerformClick();
+                Assert.DoesNotContain("Compute", answerer.Captions);
+                Assert.Equal(4, answerer.Captions.Count);
+            }
+            Assert.False(form.IsDisposed);
+            Assert.True(ShowsDirty(form));
+            Directory.Delete(project.GetProjectFileName());
+
             MenuItem(form, "menuItemFileSave").PerformClick();
             Assert.False(ShowsDirty(form));
             Assert.False(project.GetDirtyStatus());
