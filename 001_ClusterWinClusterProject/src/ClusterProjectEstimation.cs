@@ -30,18 +30,19 @@ namespace ClusterWin.ClusterProject
             bool bShowSortedDeviations, bool bTabulateAllSolutions, IClusterStatus progress, IStatus status,
             IInterfaceRequest request, IClusterSettings settings)
         {
-            if (!oLock.Acquire(strProjectFile))
-            {
-                string strBusy = string.Format("The project '{0}' is being computed already.", strProjectFile);
-                status.SetMessage(strBusy);
-                if (request != null)
-                    request.Request(strBusy, "Compute", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                return false;
-            }
             MessageLog log = new MessageLog(progress);
             bool bShown = false;
             try
             {
+                // Inside the try, so a folder where no lock file can be made is reported as a failure.
+                if (!oLock.Acquire(strProjectFile))
+                {
+                    string strBusy = string.Format("The project '{0}' is being computed already.", strProjectFile);
+                    status.SetMessage(strBusy);
+                    if (request != null)
+                        request.Request(strBusy, "Compute", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return false;
+                }
                 status.SetMessage("Checking the project...");
                 IClusterProject project = ClusterProjectFactory.OpenProject(strProjectFile, null);
                 if (project == null)
