@@ -286,6 +286,7 @@ namespace ClusterWin
             // Saved on every exit, including Cancel, because the open dialog lets the user change
             // the startup option.
             ClusterApplication.AppSettings.StartupOption = formOpen.StartupOption;
+            formOpen.Dispose();
         }
 
         private void menuItemFileExit_Click(Object sender, EventArgs e)
@@ -308,6 +309,7 @@ namespace ClusterWin
                     }
                 }
             }
+            formPreferences.Dispose();
         }
 
         private void menuItemAnalysisBatchEstimation_Click(Object sender, EventArgs e)
@@ -320,6 +322,7 @@ namespace ClusterWin
         {
             var formFixData = new FormFixData();
             formFixData.ShowDialog(this);
+            formFixData.Dispose();
         }
 
         private void menuItemWindowCascade_Click(Object sender, EventArgs e)
@@ -493,6 +496,7 @@ namespace ClusterWin
             };
 
             formChoice.ShowDialog(this);
+            formChoice.Dispose();
 
             return formChoice.Choice;
         }

@@ -144,12 +144,14 @@ namespace ClusterWin
             try
             {
                 XmlSerializer oXmlSerializer = new XmlSerializer(typeof(ApplicationSettings_v3_1_0), "ApplicationSettings");
-                XmlTextWriter oXmlTextWriter = new XmlTextWriter(strSettingsFile, Encoding.UTF8);
-                oXmlTextWriter.Formatting = Formatting.Indented;
+                using (XmlTextWriter oXmlTextWriter = new XmlTextWriter(strSettingsFile, Encoding.UTF8))
+                {
+                    oXmlTextWriter.Formatting = Formatting.Indented;
 
-                oXmlSerializer.Serialize(oXmlTextWriter, oParameters);
+                    oXmlSerializer.Serialize(oXmlTextWriter, oParameters);
 
-                oXmlTextWriter.Close();
+                    oXmlTextWriter.Close();
+                }
             }
             catch (Exception oException)
             {
@@ -181,20 +183,24 @@ namespace ClusterWin
                     if (strName == typeof(ApplicationSettings_v3_1_0).Name)
                     {
                         XmlSerializer oNewSerializer = new XmlSerializer(typeof(ApplicationSettings_v3_1_0), "ApplicationSettings");
-                        XmlTextReader oNewReader = new XmlTextReader(strSettingsFile);
-                        oNewReader.XmlResolver = null;
-                        ApplicationSettings_v3_1_0 oNewParameters = oNewSerializer.Deserialize(oNewReader) as ApplicationSettings_v3_1_0;
-                        oNewReader.Close();
-                        oParameters = oNewParameters;
+                        using (XmlTextReader oNewReader = new XmlTextReader(strSettingsFile))
+                        {
+                            oNewReader.XmlResolver = null;
+                            ApplicationSettings_v3_1_0 oNewParameters = oNewSerializer.Deserialize(oNewReader) as ApplicationSettings_v3_1_0;
+                            oNewReader.Close();
+                            oParameters = oNewParameters;
+                        }
                     }
                     else if (strName == typeof(ApplicationSettings_v3_0_0).Name)
                     {
                         XmlSerializer oOldSerializer = new XmlSerializer(typeof(ApplicationSettings_v3_0_0), "ApplicationSettings");
-                        XmlTextReader oOldReader = new XmlTextReader(strSettingsFile);
-                        oOldReader.XmlResolver = null;
-                        ApplicationSettings_v3_0_0 oOldParameters = oOldSerializer.Deserialize(oOldReader) as ApplicationSettings_v3_0_0;
-                        oOldReader.Close();
-                        oParameters = (ApplicationSettings_v3_1_0)oOldParameters;
+                        using (XmlTextReader oOldReader = new XmlTextReader(strSettingsFile))
+                        {
+                            oOldReader.XmlResolver = null;
+                            ApplicationSettings_v3_0_0 oOldParameters = oOldSerializer.Deserialize(oOldReader) as ApplicationSettings_v3_0_0;
+                            oOldReader.Close();
+                            oParameters = (ApplicationSettings_v3_1_0)oOldParameters;
+                        }
                     }
                 }
                 else

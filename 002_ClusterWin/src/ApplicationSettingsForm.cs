@@ -211,6 +211,7 @@ namespace ClusterWin
 			{
 				iFileSize = dlg.FileSize;
 			}
+			dlg.Dispose();
 		}
 
 		/// <summary>

@@ -304,6 +304,7 @@ namespace ClusterWin
 					// The list is rebuilt from the project rather than patched in place.
 					PopulateEnsembleRuns();
 				}
+				dlg.Dispose();
 			}
 		}
 
@@ -337,6 +338,7 @@ namespace ClusterWin
 				FireDirtyChanged();
 				PopulateEnsembleRuns();
 			}
+			dlg.Dispose();
 		}
 
 		/// <summary>

@@ -329,6 +329,7 @@ namespace ClusterWin
             {
                 textBoxUserStartFile.Text = oFileDialog.FileName;
             }
+            oFileDialog.Dispose();
         }
 
         private void textBoxMinUserCaseGroups_TextChanged(object sender, EventArgs e)
