@@ -151,7 +151,7 @@ namespace ClusterWin.ClusterProject
             }
             else
             {
-                engine.Start = (EngineStart)(int)enumStart;
+                engine.Start = (EngineStart)enumStart;
                 lstSettings.Add(Setting("Groups", string.Format("{0} to {1}", engine.MinGroups, engine.MaxGroups)));
                 lstNumGroups.Add(engine.MaxGroups);
             }
@@ -189,14 +189,14 @@ namespace ClusterWin.ClusterProject
                 {
                     HierarchicalLinkageMethod enumLinkage = HierarchicalLinkageMethod.Average;
                     project.GetEnsembleRunInfo(r, ref run.NumGroups, ref enumLinkage);
-                    run.Linkage = (EngineLinkage)(int)enumLinkage;
+                    run.Linkage = (EngineLinkage)enumLinkage;
                     strRun = string.Format("hierarchical, {0} linkage", run.Linkage.ToString().ToLower());
                 }
                 else
                 {
                     StartingStrategy enumStart = StartingStrategy.DISTANCE;
                     project.GetEnsembleRunInfo(r, ref run.NumGroups, ref enumStart);
-                    run.Start = (EngineStart)(int)enumStart;
+                    run.Start = (EngineStart)enumStart;
                     if (run.Start > EngineStart.Hierarchical)
                         Error(string.Format("Ensemble run {0} has a start an ensemble run cannot take: {1}.", r + 1, StartName(enumStart)));
                     strRun = "k-means, " + StartName(enumStart) + " start";

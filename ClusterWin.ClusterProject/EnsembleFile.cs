@@ -280,8 +280,8 @@ namespace ClusterWin.ClusterProject
             try
             {
                 // make sure all solutions have at least 2 groups
-                foreach (int w in GroupSolutions)
-                    if (w <= 1)
+                foreach (int iNumGroups in GroupSolutions)
+                    if (iNumGroups <= 1)
                         throw new Exception();
             }
             catch // handle any exceptions that may have occurred...

@@ -100,9 +100,9 @@ namespace ClusterWin
                 double dOutlierDistance = 0.0;
                 // These seed values apply only if the getter leaves them unchanged. The designer's
                 // default of 3 is then overwritten by whatever ends up here.
-                double dOutlierDistanceDefault = (double)0.0;
-                double dOutlierDistanceMin = (double)0.0;
-                double dOutlierDistanceMax = (double)10.0;
+                double dOutlierDistanceDefault = 0.0;
+                double dOutlierDistanceMin = 0.0;
+                double dOutlierDistanceMax = 10.0;
                 project.GetOutlierDistance(ref dOutlierDistance, ref dOutlierDistanceDefault,
                                            ref dOutlierDistanceMin, ref dOutlierDistanceMax);
                 SetTextBoxExtenderProperties(this.textBoxOutlierDistance, dOutlierDistance, dOutlierDistanceDefault,
