@@ -9,7 +9,7 @@ using Xunit;
 namespace ClusterWin.Tests
 {
     /// <summary>
-    /// The main window and the settings it keeps: J1, J3 (the list), J4, J5, J14, J15.
+    /// The main window and the settings it keeps: start, the recent list, preferences, the window menu.
     /// </summary>
     [Collection("Settings")]
     public class ApplicationTests

@@ -13,8 +13,8 @@ using Xunit;
 namespace ClusterWin.Tests
 {
     /// <summary>
-    /// Computation as the program runs it: J11 (k-means, ensemble, the demonstration limit),
-    /// J12 (batch), J13 (Standardize / Center Data), and the project lock.
+    /// Computation as the program runs it: k-means, ensemble, the demonstration limit, batch,
+    /// Standardize / Center Data, and the project lock.
     /// </summary>
     [Collection("Settings")]
     public class ComputeTests
@@ -102,7 +102,7 @@ namespace ClusterWin.Tests
         }
 
         [Fact]
-        public void J11_ComputeFromTheProjectWindowFindsTheCloudsWithFullReproducibility()
+        public void ComputeFromTheProjectWindowFindsTheCloudsWithFullReproducibility()
         {
             IClusterProject project = CloudProject("kmeans", 15);
             ClusterApplication.AppSettings.ShowSortedDeviations = true;
@@ -132,7 +132,7 @@ namespace ClusterWin.Tests
         }
 
         [Fact]
-        public void J11_EnsembleGivesTheConsensusOfItsRunsAndOfACustomFile()
+        public void EnsembleGivesTheConsensusOfItsRunsAndOfACustomFile()
         {
             IClusterProject project = CloudProject("ensemble", 10);
             project.SetClusterMethod(ClusterMethod.Ensemble);
@@ -157,7 +157,7 @@ namespace ClusterWin.Tests
         }
 
         [Fact]
-        public void J11_TheDemonstrationLimitRefuses51CasesInTheBuildReport()
+        public void TheDemonstrationLimitRefuses51CasesInTheBuildReport()
         {
             IClusterProject project = CloudProject("demo", 17);
             Answers answers = new Answers();
@@ -172,7 +172,7 @@ namespace ClusterWin.Tests
         }
 
         [Fact]
-        public void J12_BatchMarksAGoodProjectSuccessAndABrokenOneFailed()
+        public void BatchMarksAGoodProjectSuccessAndABrokenOneFailed()
         {
             IClusterProject good = CloudProject("good", 5);
             IClusterProject broken = CloudProject("broken", 5);

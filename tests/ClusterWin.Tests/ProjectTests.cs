@@ -108,7 +108,7 @@ namespace ClusterWin.Tests
         #region Jobs
 
         [Fact]
-        public void J2_FileOpenCreatesAProjectFromACsvAndOpensItAgain()
+        public void FileOpenCreatesAProjectFromACsvAndOpensItAgain()
         {
             string strData = NewFile("survey.csv", strCsv);
             string strProject = Path.ChangeExtension(strData, ".ccea");
@@ -148,7 +148,7 @@ namespace ClusterWin.Tests
         }
 
         [Fact]
-        public void J6_ChecklistListsAMissingDataFileAndComputeEnablesOnceFixed()
+        public void ChecklistListsAMissingDataFileAndComputeEnablesOnceFixed()
         {
             string strData;
             IClusterProject project = NewProject(out strData);
@@ -169,7 +169,7 @@ namespace ClusterWin.Tests
         }
 
         [Fact]
-        public void J7_DataFileTabShowsTheGridAndTheSummary()
+        public void DataFileTabShowsTheGridAndTheSummary()
         {
             string strData;
             IClusterProject project = NewProject(out strData);
@@ -196,7 +196,7 @@ namespace ClusterWin.Tests
         }
 
         [Fact]
-        public void J8_VariablesComeFromTheDataFileAndCanBeExcluded()
+        public void VariablesComeFromTheDataFileAndCanBeExcluded()
         {
             string strData = NewFile("data.csv", strCsv);
             ClusterProjectFile project = new ClusterProjectFile(Path.ChangeExtension(strData, ".ccea"));
@@ -219,7 +219,7 @@ namespace ClusterWin.Tests
         }
 
         [Fact]
-        public void J9_SettingsEditedInTheViewsAreSavedAndReadBack()
+        public void SettingsEditedInTheViewsAreSavedAndReadBack()
         {
             string strData;
             IClusterProject project = NewProject(out strData);
@@ -286,7 +286,7 @@ namespace ClusterWin.Tests
         }
 
         [Fact]
-        public void J10_SaveClearsTheChangeMarkAndCloseEndsTheWindow()
+        public void SaveClearsTheChangeMarkAndCloseEndsTheWindow()
         {
             string strData;
             IClusterProject project = NewProject(out strData);
