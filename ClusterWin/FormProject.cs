@@ -990,8 +990,6 @@ namespace ClusterWin
                 frmReport.MdiParent = this.MdiParent;
                 frmReport.Show();
                 this.statusProject.RestoreDefaultMessage();
-
-                this.Cursor = Cursors.Default;
             }
             else
             {
